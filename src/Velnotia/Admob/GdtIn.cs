@@ -18,10 +18,10 @@ namespace Velnotia.Admob {
 		/// </summary>
 		public void ShowInterstitialAd() {
 			AdmobManager.Instance.RequestInterstitial ();
-			StartCoroutine(WaitAndPrint(2.0F));
+			StartCoroutine(WaitAndShowInterstitial(2.0F));
 		}
 
-		private IEnumerator WaitAndPrint(float waitTime) {
+		private IEnumerator WaitAndShowInterstitial(float waitTime) {
 			yield return new WaitForSeconds(waitTime);
 			AdmobManager.Instance.ShowInterstitial();
 		}
