@@ -1,6 +1,6 @@
 // The start: does Unity's part and no more. It sets the progress that earlier play would have
 // saved, builds the objects that the scenes would hold, plays frames, delivers the player's
-// presses and clicks, and prints what each job did.
+// presses and clicks, and prints what each script did.
 using System;
 using System.Linq;
 using UnityEngine;
